@@ -6,10 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Security.AccessControl;
 using Rose.Common.BusinessLayer.ValidatorAttributes;
-using Rose.Common.BusinessLayer.Calculator;
-using Rose.Common.Extension;
 using Rose.Common.BusinessLayer.Exceptions;
-using Rose.Common.Enums;
 
 namespace Rose.Contract.BusinessLayer
 {
