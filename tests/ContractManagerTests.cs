@@ -13,7 +13,7 @@ namespace Rose.Contract.Tests
         [Fact]
         public void SaveNamesEveryMissingRequiredFieldAndSavesNothing()
         {
-            TestData.Create();
+            var data = TestData.Create();
             var contract = new ContractManager().MakeContractInstance();
             contract.PONo = "";
 
@@ -21,6 +21,14 @@ namespace Rose.Contract.Tests
 
             Assert.Equal(new[] { "PONO is required.", "MRPVendor is required." }, errors.Select(e => e.Message).OrderByDescending(m => m));
             Assert.Empty(new ROSEDBContractEntities().TContracts);
+
+            var item = new ContractManager().MakeContractItemInstance();
+            item.MRPItemID = data.MRPItemID;
+
+            errors = item.Save();
+
+            Assert.Equal(new[] { "Quantity is required.", "Contract is required." }, errors.Select(e => e.Message).OrderByDescending(m => m));
+            Assert.Empty(new ROSEDBContractEntities().TContractItems);
         }
 
         [Fact]

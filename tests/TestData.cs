@@ -88,6 +88,7 @@ namespace Rose.Contract.Tests
             item.MRPItemID = this.MRPItemID;
             item.CurrencyUnitID = this.UnitID;
             item.TagNo = "V-101";
+            item.Quantity = 1;
             Assert.Empty(item.Save());
             return item;
         }

@@ -4,7 +4,8 @@ namespace Rose.Common.BusinessLayer.ValidatorAttributes
 {
     /// <summary>
     /// Marks a property that must have a value when saved: it is missing when null, or when it
-    /// equals the empty value given to the attribute.
+    /// equals the empty value given to the attribute; with none given, a value type is missing at
+    /// its default (0).
     /// </summary>
     [AttributeUsage(AttributeTargets.Property)]
     public class RequieredFieldAttribute : Attribute
@@ -24,7 +25,11 @@ namespace Rose.Common.BusinessLayer.ValidatorAttributes
 
         public bool IsMissing(object value)
         {
-            return value == null || (this.hasEmptyValue && value.Equals(this.emptyValue));
+            if (value == null)
+                return true;
+            if (this.hasEmptyValue)
+                return value.Equals(this.emptyValue);
+            return value.GetType().IsValueType && value.Equals(Activator.CreateInstance(value.GetType()));
         }
     }
 }
