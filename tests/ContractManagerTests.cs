@@ -43,6 +43,8 @@ namespace Rose.Contract.Tests
             Assert.Equal(data.SaraID, row.CreationUserID);
             Assert.Equal(data.SaraID, row.LastModifiedUserID);
             Assert.NotEqual(DateTime.MinValue, row.CreationDate);
+            Assert.Equal(0, (int)contract.DurationUnit);
+            Assert.Equal(0, (int)contract.TermsOfEffectivness);
         }
 
         [Fact]
@@ -102,7 +104,7 @@ namespace Rose.Contract.Tests
             var contractId = data.AddContract(manager).ID;
             var item = data.AddContractItem(manager, contractId);
             var guaranty = manager.MakeContractGuarantyInstance();
-            guaranty.ContractItemID = item.ID;
+            guaranty.ContractItemInfo.ID = item.ID;
             guaranty.IsPG = true;
             Assert.Empty(guaranty.Save());
 

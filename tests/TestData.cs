@@ -106,7 +106,7 @@ namespace Rose.Contract.Tests
         public VendorTransmittal AddTransmittal(ContractManager manager, int contractId, string transmittalNo, VendorTransmittalType type)
         {
             var transmittal = manager.MakeTransmittalInstance();
-            transmittal.ContractID = contractId;
+            transmittal.ContractInfo.ID = contractId;
             transmittal.ProjectID = this.Project;
             transmittal.TransmittalNo = transmittalNo;
             transmittal.TransmittalDate = new DateTime(2026, 3, 1, 10, 30, 0);
@@ -118,8 +118,8 @@ namespace Rose.Contract.Tests
         public VendorTransmittalDocument AddDocument(ContractManager manager, int transmittalId, int vpisId, int? state, string revision = "A")
         {
             var document = manager.MakeTransmittalDocumentInstance();
-            document.VendorTransmittalID = transmittalId;
-            document.VPISID = vpisId;
+            document.VendorTransmittalInfo.ID = transmittalId;
+            document.VPISInfo.ID = vpisId;
             document.PurposeOfIssueID = this.PurposeID;
             document.CurrentState = state;
             document.Revision = revision;

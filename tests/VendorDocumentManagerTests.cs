@@ -82,6 +82,7 @@ namespace Rose.Contract.Tests
             var row = Assert.Single(new VendorDocumentManager().VPISReport(data.Project));
             Assert.Equal("DOC-1", row.documentNo);
             Assert.Equal("Acme Valves", row.vendor);
+            Assert.Equal("PO-1", row.contractNo);
             Assert.Equal("TR-1", row.lastTransmittalNo);
             Assert.Equal(new DateTime(2026, 3, 1), row.lastTransmittalDate);
             Assert.Equal("CM-1", row.lastCommentNo);

@@ -211,14 +211,14 @@ namespace Rose.Contract.BusinessLayer
         }
 
         /// <summary>
-        /// Reads through Value, so a null DurationUnit in the row throws here; the byte cast keeps
-        /// only the low eight bits of the stored int.
+        /// A null DurationUnit in the row reads as 0; the byte cast keeps only the low eight bits of
+        /// the stored int.
         /// </summary>
         public Common.BusinessLayer.Enums.DurationUnit DurationUnit
         {
             get
             {
-                return (Common.BusinessLayer.Enums.DurationUnit)(byte)Entity.DurationUnit.Value;
+                return (Common.BusinessLayer.Enums.DurationUnit)(byte)Entity.DurationUnit.GetValueOrDefault();
             }
             set
             {
@@ -317,14 +317,14 @@ namespace Rose.Contract.BusinessLayer
         }
 
         /// <summary>
-        /// Same nullable-to-byte cast as DurationUnit: a null column throws and only the low byte
-        /// of the stored value is used.
+        /// Same nullable-to-byte cast as DurationUnit: a null column reads as 0 and only the low
+        /// byte of the stored value is used.
         /// </summary>
         public Common.BusinessLayer.Enums.TermsOfEffectivness TermsOfEffectivness
         {
             get
             {
-                return (Common.BusinessLayer.Enums.TermsOfEffectivness)(byte)Entity.TermsOfEffectivness.Value;
+                return (Common.BusinessLayer.Enums.TermsOfEffectivness)(byte)Entity.TermsOfEffectivness.GetValueOrDefault();
             }
             set
             {

@@ -66,9 +66,8 @@ namespace Rose.Contract.BusinessLayer
                 // is not picked up.
                 if (contractItem == null)
                 {
-                    // Both accessors dereference TContractItem, which must be loaded; the setter
-                    // also needs a non-null value.
-                    Ref<int?> entityProp = new Ref<int?>(() => this.Entity.TContractItem.ID, a => this.Entity.TContractItem.ID = a.Value);
+                    // The setter needs a non-null value.
+                    Ref<int?> entityProp = new Ref<int?>(() => this.Entity.ContractItemID, a => this.Entity.ContractItemID = a.Value);
                     contractItem = new RelationHandler<ContractItem>(entityProp, Rose.Contract.BusinessLayer.ContractItem.Make(this.Context, this.Entity.TContractItem, null));
                 }
                 return contractItem;

@@ -103,6 +103,7 @@ namespace Rose.Contract.BusinessLayer
             {
                 id = x.ID,
                 documentNo = x.DocumentNo,
+                contractNo = x.TContract.PONO,
                 vendor = x.TContract.TMRPVendor.TVendor.Name,
                 description = x.Description,
                 discipline = x.DesciplineName,

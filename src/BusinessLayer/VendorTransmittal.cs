@@ -98,9 +98,8 @@ namespace Rose.Contract.BusinessLayer
                 // not reflected in the cached wrapper.
                 if (contract == null)
                 {
-                    // Both the getter and setter dereference TContract, so a missing related
-                    // contract throws here; the setter also requires a non-null value.
-                    Ref<int?> entityProp = new Ref<int?>(() => this.Entity.TContract.ID, a => this.Entity.TContract.ID = a.Value);
+                    // The setter requires a non-null value.
+                    Ref<int?> entityProp = new Ref<int?>(() => this.Entity.ContractID, a => this.Entity.ContractID = a.Value);
                     contract = new RelationHandler<Contract>(entityProp, Rose.Contract.BusinessLayer.Contract.Make(this.Context, this.Entity.TContract, null));
                 }
                 return contract;

@@ -60,9 +60,8 @@ namespace Rose.Contract.BusinessLayer
                 // The wrapper is built once and cached for the life of this object.
                 if (vendorTransmittal == null)
                 {
-                    // Reading or writing the ID requires TVendorTransmittal to be loaded; the
-                    // setter also fails on a null value.
-                    Ref<int?> entityProp = new Ref<int?>(() => this.Entity.TVendorTransmittal.ID, a => this.Entity.TVendorTransmittal.ID = a.Value);
+                    // The setter fails on a null value.
+                    Ref<int?> entityProp = new Ref<int?>(() => this.Entity.VendorTransmittalID, a => this.Entity.VendorTransmittalID = a.Value);
                     vendorTransmittal = new RelationHandler<VendorTransmittal>(entityProp, Rose.Contract.BusinessLayer.VendorTransmittal.Make(this.Context, this.Entity.TVendorTransmittal, null));
                 }
                 return vendorTransmittal;
@@ -79,10 +78,10 @@ namespace Rose.Contract.BusinessLayer
         {
             get
             {
-                // Same caching as the transmittal relation; TVPIS must be present or this throws.
+                // Same caching as the transmittal relation.
                 if (vpis == null)
                 {
-                    Ref<int?> entityProp = new Ref<int?>(() => this.Entity.TVPIS.ID, a => this.Entity.TVPIS.ID = a.Value);
+                    Ref<int?> entityProp = new Ref<int?>(() => this.Entity.VPISID, a => this.Entity.VPISID = a.Value);
                     vpis = new RelationHandler<VPIS>(entityProp, Rose.Contract.BusinessLayer.VPIS.Make(this.Context, this.Entity.TVPIS, null));
                 }
                 return vpis;
