@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Rose.Common.BusinessLayer;
+using Rose.Common.BusinessLayer.Enums;
 using Rose.Common.BusinessLayer.User;
 using Rose.Common.DataAccessLayer;
 using Rose.Contract.DataAccessLayer;
@@ -43,17 +44,17 @@ namespace Rose.Contract.BusinessLayer
                         list = transmittals8.Select((TVendorTransmittalDocument a) => VendorTransmittalDocument.Make(Context, a)).ToList();
                         break;
                     case 20:
-                        var transmittals10 = docs.Where(x => x.CurrentState == 5).OrderByDescending(x => x.CreationDate).ToList();
-                        list = transmittals10.Select((TVendorTransmittalDocument a) => VendorTransmittalDocument.Make(Context, a)).ToList();
+                        var transmittals20 = docs.Where(x => x.CurrentState == 5).OrderByDescending(x => x.CreationDate).ToList();
+                        list = transmittals20.Select((TVendorTransmittalDocument a) => VendorTransmittalDocument.Make(Context, a)).ToList();
                         break;
                     case 18:
                         var transmittals18 = docs.Where(x => x.CurrentState == 7).OrderByDescending(x => x.CreationDate).ToList();
                         list = transmittals18.Select((TVendorTransmittalDocument a) => VendorTransmittalDocument.Make(Context,a)).ToList();
                         break;
                     case 4:
-                        // Approval flows of entity type 2 only; the expert-user match below
+                        // Approval flows of transmittal documents only; the expert-user match below
                         // compares against these rows.
-                        var flowStates = Context.TApprovalFlows.Where(m => m.EntityType == 2);
+                        var flowStates = Context.TApprovalFlows.Where(m => m.EntityType == (byte)EntityType.VendorTransmittalDocument);
                         var user = UserManager.GetCurrentUser();
                         // Only documents whose most recent approval-flow row with an expert user
                         // (highest ID) names the current user are kept; a document with no such
@@ -94,9 +95,9 @@ namespace Rose.Contract.BusinessLayer
         {
             // Both lists below are loaded whole into memory once, so each planned document's
             // lookups scan them instead of querying again.
-            var trasmittalQry = Context.TVendorTransmittalDocuments.Where(x => x.TVendorTransmittal.ProjectID == projectId);
-            var transmittals = trasmittalQry.Where(x => x.TVendorTransmittal.TransmittalType == 1).ToList();
-            var comments = trasmittalQry.Where(x => x.TVendorTransmittal.TransmittalType == 2).ToList();
+            var transmittalQry = Context.TVendorTransmittalDocuments.Where(x => x.TVendorTransmittal.ProjectID == projectId);
+            var transmittals = transmittalQry.Where(x => x.TVendorTransmittal.TransmittalType == (byte)VendorTransmittalType.Transmittal).ToList();
+            var comments = transmittalQry.Where(x => x.TVendorTransmittal.TransmittalType == (byte)VendorTransmittalType.Comment).ToList();
             // When a planned document has no matching submission or comment, the corresponding
             // number, date and revision stay null. Dates keep only the day part.
             var results = Context.TVPIS.Where(x => x.TContract.TMRPVendor.TMRP.ProjectID == projectId).ToList().Select(x => new VendorDocument()
