@@ -211,14 +211,14 @@ namespace Rose.Contract.BusinessLayer
         }
 
         /// <summary>
-        /// A null DurationUnit in the row reads as 0; the byte cast keeps only the low eight bits of
-        /// the stored int.
+        /// A null DurationUnit in the row reads as 0; the enum is byte-based, so the cast keeps only
+        /// the low eight bits of the stored int.
         /// </summary>
         public Common.BusinessLayer.Enums.DurationUnit DurationUnit
         {
             get
             {
-                return (Common.BusinessLayer.Enums.DurationUnit)(byte)Entity.DurationUnit.GetValueOrDefault();
+                return (Common.BusinessLayer.Enums.DurationUnit)Entity.DurationUnit.GetValueOrDefault();
             }
             set
             {
@@ -317,14 +317,14 @@ namespace Rose.Contract.BusinessLayer
         }
 
         /// <summary>
-        /// Same nullable-to-byte cast as DurationUnit: a null column reads as 0 and only the low
+        /// Same cast to a byte-based enum as DurationUnit: a null column reads as 0 and only the low
         /// byte of the stored value is used.
         /// </summary>
         public Common.BusinessLayer.Enums.TermsOfEffectivness TermsOfEffectivness
         {
             get
             {
-                return (Common.BusinessLayer.Enums.TermsOfEffectivness)(byte)Entity.TermsOfEffectivness.GetValueOrDefault();
+                return (Common.BusinessLayer.Enums.TermsOfEffectivness)Entity.TermsOfEffectivness.GetValueOrDefault();
             }
             set
             {

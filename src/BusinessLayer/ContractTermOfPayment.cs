@@ -65,9 +65,9 @@ namespace Rose.Contract.BusinessLayer
       
 		public PaymentType PaymentType
 		{
-			// The stored int is narrowed to byte before the enum cast, so a stored value such as
-			// 300 is truncated to 44 first.
-			get { return (PaymentType)(byte)this.Entity.PaymentType; }
+			// The enum is byte-based, so the cast narrows the stored int: a stored value such as
+			// 300 reads as 44.
+			get { return (PaymentType)this.Entity.PaymentType; }
 			// Written back as int, the inverse of the getter for values that fit in a byte.
 			set { this.Entity.PaymentType = (int)value; }
 
@@ -76,7 +76,7 @@ namespace Rose.Contract.BusinessLayer
 		public Decimal? Percent
 		{
 			get { return this.Entity.Percent; }
-			set { this.Entity.Percent = (Decimal?)value; }
+			set { this.Entity.Percent = value; }
 
 		}    
       

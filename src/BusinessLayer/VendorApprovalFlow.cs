@@ -25,8 +25,7 @@ namespace Rose.Contract.BusinessLayer
 
         internal static VendorApprovalFlow Make(ROSEDBContractEntities context)
         {
-            var entity = new VendorApprovalFlow(context, null);
-            return entity;
+            return new VendorApprovalFlow(context, null);
         }
         /// <summary>
         /// Returns null, rather than a wrapper around a new row, when no entity is given or the
