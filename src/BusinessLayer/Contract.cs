@@ -37,14 +37,14 @@ namespace Rose.Contract.BusinessLayer
         {
             if (entity == null)
                 return null;
-            Contract asset = new Contract(context, entity, entityProp);
+            Contract result = new Contract(context, entity, entityProp);
 
             // The base constructor may resolve Entity through entityPropName, so the result is
             // checked again after construction.
-            if (asset.Entity == null)
+            if (result.Entity == null)
                 return null;
 
-            return asset;
+            return result;
         }
 
         public string Subject 
@@ -434,7 +434,7 @@ namespace Rose.Contract.BusinessLayer
         protected override void Commit(ref List<ServerError> errors)
         {
             base.Commit(ref errors);
-            var user = UserManager.GetCurrentUser().ID;
+            var userID = UserManager.GetCurrentUser().ID;
             // MinValue marks a never-saved row, so the creation date is set once and kept on later
             // saves.
             if (Entity.CreationDate == DateTime.MinValue)
@@ -443,9 +443,9 @@ namespace Rose.Contract.BusinessLayer
             // Zero means no creator yet; an existing creator is never overwritten by a later
             // editor.
             if (Entity.CreationUserID == 0)
-                Entity.CreationUserID = user;
+                Entity.CreationUserID = userID;
             // Modifier and time are refreshed on every commit, even when no other field changed.
-            Entity.LastModifiedUserID = user;
+            Entity.LastModifiedUserID = userID;
             Entity.LastModifiedDate = DateTime.Now;
         
         }
